@@ -99,13 +99,13 @@ public class ScriptTests
     {
         var follow = new GameObject().AddComponent<SmoothFollow>();
         follow.target = new GameObject().transform;
-        follow.target.eulerAngles = new Vector3(0, 10, 0);
-        follow.transform.eulerAngles = new Vector3(0, 350, 0);
+        follow.target.eulerAngles = new Vector3(0, 350, 0);
+        follow.transform.eulerAngles = new Vector3(0, 10, 0);
         follow.heightDamping = 20;
         Time.deltaTime = 0.1f;
         follow.LateUpdate();
-        // 30% of the 20 degrees from 350 through 0 to 10, and all of the climb, not twice it.
-        Assert.Equal(356, follow.transform.eulerAngles.y, 0.001f);
+        // 30% of the 20 degrees from 10 back through 0 to 350, and all of the climb, not twice it.
+        Assert.Equal(4, follow.transform.eulerAngles.y, 0.001f);
         Assert.Equal(5, follow.transform.position.y, 0.001f);
     }
 }
