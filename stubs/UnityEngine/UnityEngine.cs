@@ -80,8 +80,8 @@ namespace UnityEngine
         public void LookAt(Transform target)
         {
             Vector3 d = target.position - position;
-            float heading = MathF.Atan2(d.x, d.z) * 180 / MathF.PI;
-            float pitch = MathF.Atan2(-d.y, MathF.Sqrt(d.x * d.x + d.z * d.z)) * 180 / MathF.PI;
+            float heading = MathF.Atan2(d.x, d.z) * Mathf.Rad2Deg;
+            float pitch = MathF.Atan2(-d.y, MathF.Sqrt(d.x * d.x + d.z * d.z)) * Mathf.Rad2Deg;
             eulerAngles = new Vector3(Mathf.Repeat(pitch, 360), Mathf.Repeat(heading, 360), 0);
         }
     }
@@ -111,10 +111,7 @@ namespace UnityEngine
 
         // Angles in degrees, applied about z, then x, then y; handed on to System.Numerics.
         public static Quaternion Euler(float x, float y, float z)
-        {
-            const float radians = MathF.PI / 180;
-            return new Quaternion { value = Numerics.Quaternion.CreateFromYawPitchRoll(y * radians, x * radians, z * radians) };
-        }
+            => new Quaternion { value = Numerics.Quaternion.CreateFromYawPitchRoll(y * Mathf.Deg2Rad, x * Mathf.Deg2Rad, z * Mathf.Deg2Rad) };
 
         public static Vector3 operator *(Quaternion rotation, Vector3 point)
         {
@@ -125,6 +122,9 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float Deg2Rad = MathF.PI / 180;
+        public const float Rad2Deg = 180 / MathF.PI;
+
         public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0f, 1f);
 
         // Goes the shorter way round, in degrees.
@@ -133,7 +133,7 @@ namespace UnityEngine
             float delta = Repeat(b - a, 360);
             if (delta > 180)
                 delta -= 360;
-            return a + delta * Math.Clamp(t, 0f, 1f);
+            return Lerp(a, a + delta, t);
         }
 
         public static float Repeat(float t, float length) => t - MathF.Floor(t / length) * length;
