@@ -20,7 +20,7 @@ public class MENU4 : MonoBehaviour
 
     public virtual void OnMouseEnter()
     {
-        GetComponent<Renderer>().material.color = Color.white;
+        GetComponent<Renderer>().material.color = Color.red;
     }
 
     public virtual void OnMouseExit()

@@ -51,16 +51,22 @@ public class ScriptTests
     }
 
     [Fact]
-    public void HoverSetsTheRenderersMaterialColour()
+    public void HoverHighlightsEachMenuButtonAndExitRestoresWhite()
     {
-        var button = new GameObject();
-        var material = button.AddComponent<Renderer>().material;
-        var menu = button.AddComponent<MENU2>();
-        menu.OnMouseEnter();
-        Assert.Equal(Color.white, material.color);
-        material.color = new Color(0, 0, 0, 1);
-        menu.OnMouseExit();
-        Assert.Equal(Color.white, material.color);
+        void Hover<T>() where T : MonoBehaviour, new()
+        {
+            var button = new GameObject();
+            var material = button.AddComponent<Renderer>().material;
+            button.AddComponent<T>();
+            button.SendMessage("OnMouseEnter");
+            Assert.Equal(Color.red, material.color);
+            button.SendMessage("OnMouseExit");
+            Assert.Equal(Color.white, material.color);
+        }
+
+        Hover<MENU2>();
+        Hover<MENU3>();
+        Hover<MENU4>();
     }
 
     [Fact]

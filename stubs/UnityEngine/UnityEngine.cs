@@ -102,6 +102,7 @@ namespace UnityEngine
     public record struct Color(float r, float g, float b, float a)
     {
         public static Color white => new Color(1, 1, 1, 1);
+        public static Color red => new Color(1, 0, 0, 1);
         public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
     }
 
