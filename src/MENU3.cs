@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Menu button; tick one is- flag in the Inspector. Mouse events need a Collider, and the hover

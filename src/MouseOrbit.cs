@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 [Serializable]
 // Place the script in the Camera-Control group in the component menu

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 // Place the script in the Camera-Control group in the component menu
 [Serializable]
